@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TurretObject : MonoBehaviour {
+
+    public Transform[] shootPoint;
+
+}
