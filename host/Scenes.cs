@@ -208,7 +208,7 @@ static class Scenes
 
     static void Map(bool tutorial)
     {
-        Transform[] presets = { Point("CameraPreset0", 0, 20, 0, 90), Point("CameraPreset1", 0, 15, -15, 45), Point("CameraPreset2", 15, 15, 0, 45, -90) };
+        Transform[] presets = { Point("CameraPreset0", 0, 20, 0, 90), Point("CameraPreset1", 0, 15, -8, 45), Point("CameraPreset2", 8, 15, 0, 45, -90) };
         GameObject rig = Obj("CameraRig", 0, 20, 0, 90);
         rig.tag = "MainCamera";
         rig.AddComponent<Camera>();
@@ -258,6 +258,7 @@ static class Scenes
         {
             Tutorial guide = new GameObject("Tutorial").AddComponent<Tutorial>();
             guide.uiInstance = uiObject;
+            guide.arrowSpeed = 60f;
             guide.arrowDownImage = Art("arrowDown");
             guide.arrowUpImage = Art("arrowUp");
             guide.arrowRightImage = Art("arrowRight");

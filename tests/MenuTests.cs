@@ -190,8 +190,11 @@ public class MenuTests
             try
             {
                 Assert.Contains("listening", server.StandardOutput.ReadLine());
-                HostRun run = Menu("click Stats\nwait 4\nclick AppStat\nframes 1\nshow\nframes 3\nshow\nclick Refresh\nframes 1\nshow\nframes 3\nshow\n",
+                HostRun run = Menu("click Stats\nwait 4\nclick AppStat\nframes 1\nshow\nframes 3\nshow\nclick Refresh\nframes 1\nshow\nframes 3\nshow\n"
+                    + "focus true\nframes 3\nclick closeButton\nwait 4\nclick Back\nwait 4\nclick Play\nwait 9\nclick Play\nframes 30\n",
                     "", "--stats-url", "http://127.0.0.1:" + port + "/");
+                server.Kill();
+                Assert.Equal(3, Regex.Matches(server.StandardOutput.ReadToEnd(), "GET /\\?appRunTime=[0-9]+&mapsPlayed=[01]&").Count);
                 Assert.Contains("Total points: Loading...", run.After("show"));
                 Assert.Contains("Shop upgrades bought: 0", run.After("show", 1));
                 Assert.Contains("App run time: 0", run.After("show", 1));
@@ -238,9 +241,9 @@ public class MenuTests
         accept.Start();
         try
         {
-            Menu("click Stats\nwait 4\nclick AppStat\nwait 9\nfocus false\n", "", "--stats-url", "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/");
+            Menu("click Stats\nwait 4\nclick AppStat\nwait 9\n", "", "--stats-url", "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/");
             Assert.Equal(1, asked);
-            Menu("click Stats\nwait 4\nclick AppStat\nwait 11\nfocus false\n", "", "--stats-url", "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/");
+            Menu("click Stats\nwait 4\nclick AppStat\nwait 11\n", "", "--stats-url", "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/");
             Assert.Equal(3, asked);
         }
         finally

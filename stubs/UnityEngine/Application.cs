@@ -12,7 +12,6 @@ namespace UnityEngine
     public enum NetworkReachability
     {
         NotReachable,
-        ReachableViaCarrierDataNetwork,
         ReachableViaLocalAreaNetwork
     }
 
@@ -95,11 +94,7 @@ namespace UnityEngine
 
     public enum AndroidActivityIndicatorStyle
     {
-        DontShow = -1,
-        Large = 0,
-        InversedLarge = 1,
-        Small = 2,
-        InversedSmall = 3
+        Large
     }
 
     public static class Handheld
