@@ -124,12 +124,14 @@ public class MenuTests
     [Fact]
     public void OptionsAreSavedAppliedAndReadBack()
     {
-        HostRun run = Menu("click Options\nwait 6\nframes 1\nclick Fast\nclick High Detail\nclick Show the terrain\nclick Show your FPS\nclick Play Vibrations\nclick 460 330\n"
+        HostRun run = Menu("click Options\nwait 6\nframes 1\nclick Fast\nclick High Detail\nclick Show the terrain\nclick Show your FPS\nclick Play Vibrations\nclick 460 330\nclick 280 230\nclick 371 330\n"
             + "frames 1\nobjects\ninspect AudioManager(Clone)\nclick Ok\nwait 8\nclick Play\nwait 6\nshow\n");
         Assert.DoesNotContain("Terrain", run.After("objects"));
         Assert.DoesNotContain("HighDetail(Clone)", run.After("objects"));
         Assert.DoesNotContain("FPS(Clone)", run.After("objects"));
         Assert.Contains("mute = True", run.After("inspect"));
+        Assert.Contains("volume = 0.75", run.After("inspect"));
+        Assert.Contains("float\tcurrentSoundEffectsVolume\t0.25", run.Prefs);
         Assert.DoesNotContain("TouchSense", run.Output.Substring(run.Output.IndexOf("> click Ok")));
         Assert.Contains("gui Label \"Tutorial\"", run.After("show"));
         foreach (string pref in new[] { "int\thighDetailOn\t0", "int\tshowTerrain\t0", "int\tshowFPS\t0", "int\tdoIUseVibrations\t0", "float\ttheCameraPanSpeedMode\t0.2", "int\tdoIPlayMusic\t1" })

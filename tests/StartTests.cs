@@ -84,6 +84,7 @@ public class StartTests
         Assert.DoesNotContain("MainMenuManager", run.After("objects"));
         Assert.Contains("MainMenuManager", run.After("objects", 1));
         Assert.Single(Regex.Matches(run.After("objects", 1), "TheLoadingScreen\\(Clone\\)"));
+        Assert.Contains("GUITexture (disabled)", run.After("objects", 1));
         Assert.Contains(HostRun.Int("Map0_Tutorial_IsItUnlocked", 1), run.Prefs);
     }
 
