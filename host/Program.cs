@@ -124,7 +124,7 @@ static class Program
             case "objects":
                 foreach (GameObject go in Engine.scene.ToArray().Where(g => g.activeInHierarchy))
                 {
-                    Console.WriteLine(go.name + " " + go.transform.position + " [" + string.Join(", ", Components(go).Select(c =>
+                    Console.WriteLine(go.name + " " + go.transform.position + " [" + string.Join(", ", go.GetComponents<Component>().Select(c =>
                         c.GetType().Name + (c is Behaviour b && !b.enabled || c is Collider k && !k.enabled ? " (disabled)" : ""))) + "]");
                 }
                 break;
@@ -135,7 +135,7 @@ static class Program
                     Console.WriteLine("no object named " + rest);
                     break;
                 }
-                foreach (Component c in Components(target)) Inspect(c);
+                foreach (Component c in target.GetComponents<Component>()) Inspect(c);
                 break;
             case "gizmos":
                 Engine.DrawGizmos();
@@ -147,18 +147,14 @@ static class Program
         }
     }
 
-    static Component[] Components(GameObject go)
-    {
-        return go.GetComponents<Component>();
-    }
-
     static Vector2? Find(string text)
     {
         GUI.Record record = GUI.drawn.Where(r => r.visible && r.text == text).OrderBy(r => r.kind == "Label" || r.kind == "Box" || r.kind == "Texture").FirstOrDefault();
         if (record != null) return new Vector2(record.rect.x + record.rect.width / 2, record.rect.y + record.rect.height / 2);
         foreach (GameObject go in Engine.scene.ToArray())
         {
-            if (go.name == text && ColliderPoint(go) != null) return ColliderPoint(go);
+            Vector2? at = go.name == text ? ColliderPoint(go) : null;
+            if (at != null) return at;
         }
         return null;
     }

@@ -59,8 +59,8 @@ namespace UnityEngine
 
         private static GUISkin current = new GUISkin { name = "default" };
         private static List<Record> recording = new List<Record>();
-        private static readonly Stack<Rect> views = new Stack<Rect>();
-        private static readonly Stack<Vector2> offsets = new Stack<Vector2>();
+        /// <summary>The open scroll views: each one's clip rect and the offset it gives what is drawn in it.</summary>
+        private static readonly Stack<(Rect view, Vector2 offset)> scrolls = new Stack<(Rect view, Vector2 offset)>();
         private static Vector2? click;
         private static Vector2? nextClick;
         private static string typed;
@@ -101,8 +101,7 @@ namespace UnityEngine
             click = nextClick;
             nextClick = null;
             recording = new List<Record>();
-            views.Clear();
-            offsets.Clear();
+            scrolls.Clear();
         }
 
         internal static void EndFrame()
@@ -116,11 +115,11 @@ namespace UnityEngine
             Rect screen = rect;
             bool visible = true;
             bool inView = true;
-            if (offsets.Count > 0)
+            if (scrolls.Count > 0)
             {
-                screen.x += offsets.Peek().x;
-                screen.y += offsets.Peek().y;
-                Rect view = views.Peek();
+                screen.x += scrolls.Peek().offset.x;
+                screen.y += scrolls.Peek().offset.y;
+                Rect view = scrolls.Peek().view;
                 visible = screen.x < view.x + view.width && screen.x + screen.width > view.x && screen.y < view.y + view.height && screen.y + screen.height > view.y;
                 inView = click.HasValue && view.Contains(click.Value);
             }
@@ -180,7 +179,7 @@ namespace UnityEngine
             Vector2? at = click;
             if (Draw("Slider", position, "", value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), true))
             {
-                Vector2 local = at.Value - new Vector2(position.x + (offsets.Count > 0 ? offsets.Peek().x : 0), 0);
+                Vector2 local = at.Value - new Vector2(position.x + (scrolls.Count > 0 ? scrolls.Peek().offset.x : 0), 0);
                 value = Mathf.Clamp(leftValue + local.x / position.width * (rightValue - leftValue), Math.Min(leftValue, rightValue), Math.Max(leftValue, rightValue));
             }
             return value;
@@ -200,15 +199,13 @@ namespace UnityEngine
         {
             scrollPosition.x = Mathf.Clamp(scrollPosition.x, 0, Math.Max(0, viewRect.width - position.width));
             scrollPosition.y = Mathf.Clamp(scrollPosition.y, 0, Math.Max(0, viewRect.height - position.height));
-            views.Push(position);
-            offsets.Push(new Vector2(position.x - scrollPosition.x, position.y - scrollPosition.y));
+            scrolls.Push((position, new Vector2(position.x - scrollPosition.x, position.y - scrollPosition.y)));
             return scrollPosition;
         }
 
         public static void EndScrollView()
         {
-            views.Pop();
-            offsets.Pop();
+            scrolls.Pop();
         }
     }
 }
