@@ -1,11 +1,11 @@
 /*
  * A persistent component on the app-stats prefab that talks to the global statistics server at
- * url. The set methods add to local counts waiting to be sent; sendTheAppStatsData sends them as a
- * query and marks the totals held as stale, keeping the counts when the send fails.
+ * url. The set methods add to local counts waiting to be sent; sendTheAppStatsData takes them into
+ * a query, sets them to 0 and marks the totals held as stale.
  * initializeTheAppStatsData fetches the server's 13 totals, which getTheAppStatsDataValue hands out
- * as strings in the order the statistics screen shows them: total points, app run time, lives lost,
- * maps played, maps unlocked, waves played, money gained, money spent, coins gained, coins spent,
- * enemies killed, towers built and shop upgrades bought.
+ * as strings in the first 13 of the statistics screen's 14 slots, in the order it shows them: total
+ * points, app run time, lives lost, maps played, maps unlocked, waves played, money gained, money
+ * spent, coins gained, coins spent, enemies killed, towers built and shop upgrades bought.
  */
 using UnityEngine;
 using System.Collections;
@@ -25,7 +25,7 @@ public class AppStatsManager : MonoBehaviour
 	private static bool sending = false;
 	private static bool dataRead = false;
 	private static bool dataError = false;
-	private static string[] appStatsData = new string[13];
+	private static string[] appStatsData = new string[14];
 	private static Coroutine getDataCoroutine;
 
 	void Awake()
@@ -77,19 +77,15 @@ public class AppStatsManager : MonoBehaviour
 
 	static IEnumerator sendTheAppStatsDataCoroutine()
 	{
-		int sentRunTime = appRunTime, sentCoins = coinsSpent, sentUnlocked = mapsUnlocked, sentPlayed = mapsPlayed, sentUpgrades = shopUpgradesBought;
 		sending = true;
-		WWW www = new WWW(instance.url + "?appRunTime=" + sentRunTime + "&mapsPlayed=" + sentPlayed + "&mapsUnlocked=" + sentUnlocked + "&coinsSpent=" + sentCoins + "&shopUpgradesBought=" + sentUpgrades);
+		WWW www = new WWW(instance.url + "?appRunTime=" + appRunTime + "&mapsPlayed=" + mapsPlayed + "&mapsUnlocked=" + mapsUnlocked + "&coinsSpent=" + coinsSpent + "&shopUpgradesBought=" + shopUpgradesBought);
+		appRunTime = 0;
+		coinsSpent = 0;
+		mapsUnlocked = 0;
+		mapsPlayed = 0;
+		shopUpgradesBought = 0;
 		yield return www;
 		sending = false;
-		if (www.error == null)
-		{
-			appRunTime -= sentRunTime;
-			coinsSpent -= sentCoins;
-			mapsUnlocked -= sentUnlocked;
-			mapsPlayed -= sentPlayed;
-			shopUpgradesBought -= sentUpgrades;
-		}
 	}
 
 	public static void initializeTheAppStatsData()
@@ -109,9 +105,9 @@ public class AppStatsManager : MonoBehaviour
 		WWW www = new WWW(instance.url);
 		yield return www;
 		string[] values = www.error == null ? www.text.Trim().Split(',') : new string[0];
-		if (values.Length == appStatsData.Length)
+		if (values.Length == appStatsData.Length - 1)
 		{
-			appStatsData = values;
+			values.CopyTo(appStatsData, 0);
 		}
 		else
 		{

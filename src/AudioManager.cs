@@ -50,7 +50,7 @@ public class AudioManager : MonoBehaviour
 
 	static void applyMusic()
 	{
-		if (!instance || instance.GetComponent<AudioSource>() == null)
+		if (!instance)
 		{
 			return;
 		}

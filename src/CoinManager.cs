@@ -55,28 +55,103 @@ public class CoinManager : MonoBehaviour
 		PlayerPrefs.SetInt(upgrade + "Upgrade", percent);
 	}
 
-	public static int getCurrentStartingMoneyUpgrade() { return getUpgrade("StartingMoney"); }
-	public static int getNextStartingMoneyUpgrade() { return getNextUpgrade("StartingMoney"); }
-	public static int getNextStartingMoneyPrice() { return getNextPrice("StartingMoney"); }
-	public static void setCurrentStartingMoneyUpgrade(int percent) { setUpgrade("StartingMoney", percent); }
+	public static int getCurrentStartingMoneyUpgrade()
+	{
+		return getUpgrade("StartingMoney");
+	}
 
-	public static int getCurrentTowerRangeUpgrade() { return getUpgrade("TowerRange"); }
-	public static int getNextTowerRangeUpgrade() { return getNextUpgrade("TowerRange"); }
-	public static int getNextTowerRangePrice() { return getNextPrice("TowerRange"); }
-	public static void setCurrentTowerRangeUpgrade(int percent) { setUpgrade("TowerRange", percent); }
+	public static int getNextStartingMoneyUpgrade()
+	{
+		return getNextUpgrade("StartingMoney");
+	}
 
-	public static int getCurrentTowerDamageUpgrade() { return getUpgrade("TowerDamage"); }
-	public static int getNextTowerDamageUpgrade() { return getNextUpgrade("TowerDamage"); }
-	public static int getNextTowerDamagePrice() { return getNextPrice("TowerDamage"); }
-	public static void setCurrentTowerDamageUpgrade(int percent) { setUpgrade("TowerDamage", percent); }
+	public static int getNextStartingMoneyPrice()
+	{
+		return getNextPrice("StartingMoney");
+	}
 
-	public static int getCurrentHealthUpgrade() { return getUpgrade("Health"); }
-	public static int getNextHealthUpgrade() { return getNextUpgrade("Health"); }
-	public static int getNextHealthPrice() { return getNextPrice("Health"); }
-	public static void setCurrentHealthUpgrade(int percent) { setUpgrade("Health", percent); }
+	public static void setCurrentStartingMoneyUpgrade(int percent)
+	{
+		setUpgrade("StartingMoney", percent);
+	}
 
-	public static int getCurrentCriticalHitUpgrade() { return getUpgrade("CriticalHit"); }
-	public static int getNextCriticalHitUpgrade() { return getNextUpgrade("CriticalHit"); }
-	public static int getNextCriticalHitPrice() { return getNextPrice("CriticalHit"); }
-	public static void setCurrentCriticalHitUpgrade(int percent) { setUpgrade("CriticalHit", percent); }
+	public static int getCurrentTowerRangeUpgrade()
+	{
+		return getUpgrade("TowerRange");
+	}
+
+	public static int getNextTowerRangeUpgrade()
+	{
+		return getNextUpgrade("TowerRange");
+	}
+
+	public static int getNextTowerRangePrice()
+	{
+		return getNextPrice("TowerRange");
+	}
+
+	public static void setCurrentTowerRangeUpgrade(int percent)
+	{
+		setUpgrade("TowerRange", percent);
+	}
+
+	public static int getCurrentTowerDamageUpgrade()
+	{
+		return getUpgrade("TowerDamage");
+	}
+
+	public static int getNextTowerDamageUpgrade()
+	{
+		return getNextUpgrade("TowerDamage");
+	}
+
+	public static int getNextTowerDamagePrice()
+	{
+		return getNextPrice("TowerDamage");
+	}
+
+	public static void setCurrentTowerDamageUpgrade(int percent)
+	{
+		setUpgrade("TowerDamage", percent);
+	}
+
+	public static int getCurrentHealthUpgrade()
+	{
+		return getUpgrade("Health");
+	}
+
+	public static int getNextHealthUpgrade()
+	{
+		return getNextUpgrade("Health");
+	}
+
+	public static int getNextHealthPrice()
+	{
+		return getNextPrice("Health");
+	}
+
+	public static void setCurrentHealthUpgrade(int percent)
+	{
+		setUpgrade("Health", percent);
+	}
+
+	public static int getCurrentCriticalHitUpgrade()
+	{
+		return getUpgrade("CriticalHit");
+	}
+
+	public static int getNextCriticalHitUpgrade()
+	{
+		return getNextUpgrade("CriticalHit");
+	}
+
+	public static int getNextCriticalHitPrice()
+	{
+		return getNextPrice("CriticalHit");
+	}
+
+	public static void setCurrentCriticalHitUpgrade(int percent)
+	{
+		setUpgrade("CriticalHit", percent);
+	}
 }

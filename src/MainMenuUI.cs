@@ -1254,7 +1254,7 @@ public class MainMenuUI : MonoBehaviour
 
                 runtime = (int)Time.time;
                
-                for (int i = 0; i < appStatsInformation.Length; i++) { appStatsInformation[i] = "Loading..."; }
+                for (int i = 0; i < (appStatsInformation.Length - 1); i++) { appStatsInformation[i] = "Loading..."; }
                 haveWeInitializedYet = false;
                 shouldWeRetreaveAppStats = true;
 

@@ -1,7 +1,7 @@
 /*
- * A persistent component that copies its inspector switch into two static flags on start, then
- * lets any code play one of three built-in TouchSense effects through a static call while both
- * flags are true.
+ * A persistent component that copies its inspector switch into the master flag on start, while
+ * setVibrations sets the Options flag, then lets any code play one of three built-in TouchSense
+ * effects through a static call while both flags are true.
  */
 using UnityEngine;
 
@@ -24,7 +24,6 @@ public class VibrationManager : MonoBehaviour
 	void Start ()
 	{
 		playVibrationsMaster = playVibrations;
-		playVibs = playVibrations;
 		DontDestroyOnLoad(this);
 	}
 

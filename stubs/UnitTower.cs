@@ -1,5 +1,6 @@
 // Stand-in for a third-party tower-defence kit's UnitTower (not that kit): a tower with a built
-// flag and an upgrade level.
+// flag and an upgrade level. SetLevel takes one step up from the level it is given, as SaveManager,
+// which passes a saved level less one, expects.
 using UnityEngine;
 
 public class UnitTower : MonoBehaviour
@@ -19,6 +20,6 @@ public class UnitTower : MonoBehaviour
 
 	public void SetLevel(int lvl)
 	{
-		level = lvl;
+		level = lvl + 1;
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
@@ -180,8 +181,8 @@ public class MenuTests
         return port;
     }
 
-    [Fact]
-    public void TheStatisticsComeFromTheServerAndRefreshSendsTheCounts()
+    /// <summary>Runs the Menu against the stats server stand-in; gives back the run and the server's log.</summary>
+    static HostRun WithStatsServer(string commands, out string log)
     {
         int port = FreePort();
         ProcessStartInfo start = new ProcessStartInfo("python3") { RedirectStandardOutput = true, UseShellExecute = false };
@@ -192,22 +193,38 @@ public class MenuTests
             try
             {
                 Assert.Contains("listening", server.StandardOutput.ReadLine());
-                HostRun run = Menu("click Stats\nwait 4\nclick AppStat\nframes 1\nshow\nframes 3\nshow\nclick Refresh\nframes 1\nshow\nframes 3\nshow\n"
-                    + "focus true\nframes 3\nclick closeButton\nwait 4\nclick Back\nwait 4\nclick Play\nwait 9\nclick Play\nframes 30\n",
-                    "", "--stats-url", "http://127.0.0.1:" + port + "/");
+                HostRun run = Menu(commands, "", "--stats-url", "http://127.0.0.1:" + port + "/");
                 server.Kill();
-                Assert.Equal(3, Regex.Matches(server.StandardOutput.ReadToEnd(), "GET /\\?appRunTime=[0-9]+&mapsPlayed=[01]&").Count);
-                Assert.Contains("Total points: Loading...", run.After("show"));
-                Assert.Contains("Shop upgrades bought: 0", run.After("show", 1));
-                Assert.Contains("App run time: 0", run.After("show", 1));
-                Assert.Contains("Shop upgrades bought: Loading...", run.After("show", 2));
-                Assert.Matches("App run time: [1-9]", run.After("show", 3));
+                log = server.StandardOutput.ReadToEnd();
+                return run;
             }
             finally
             {
                 server.Kill();
             }
         }
+    }
+
+    [Fact]
+    public void TheStatisticsComeFromTheServerAndRefreshSendsTheCounts()
+    {
+        HostRun run = WithStatsServer("click Stats\nwait 4\nclick AppStat\nframes 1\nshow\nframes 3\nshow\nclick Refresh\nframes 1\nshow\nframes 3\nshow\n"
+            + "focus true\nframes 3\nclick closeButton\nwait 4\nclick Back\nwait 4\nclick Play\nwait 9\nclick Play\nframes 30\n", out string log);
+        Assert.Equal(3, Regex.Matches(log, "GET /\\?appRunTime=[0-9]+&mapsPlayed=[01]&").Count);
+        Assert.Contains("Total points: Loading...", run.After("show"));
+        Assert.Contains("Shop upgrades bought: 0", run.After("show", 1));
+        Assert.Contains("App run time: 0", run.After("show", 1));
+        Assert.Contains("Shop upgrades bought: Loading...", run.After("show", 2));
+        Assert.Matches("App run time: [1-9]", run.After("show", 3));
+    }
+
+    [Fact]
+    public void TwoSendsBeforeAnAnswerAddTheCountsOnce()
+    {
+        HostRun run = WithStatsServer("focus true\nfocus true\nframes 3\nclick Stats\nwait 4\nclick AppStat\nframes 3\nshow\n", out string log);
+        string total = Regex.Match(run.After("show"), "App run time: ([0-9]+)\"").Groups[1].Value;
+        Assert.NotEqual("0", total);
+        Assert.Equal(new[] { "0", total }, Regex.Matches(log, "appRunTime=([0-9]+)&").Select(m => m.Groups[1].Value).OrderBy(v => v, StringComparer.Ordinal));
     }
 
     [Fact]
@@ -276,7 +293,7 @@ public class MenuTests
         Assert.Contains("collider Exit at", run.After("show", 1));
         Assert.Contains("Are you sure you want to quit?", run.After("show", 2));
         Assert.Contains("Application.Quit", run.After("click Quit"));
-        Assert.DoesNotContain("> show", run.After("click Quit"));
+        Assert.DoesNotContain("> show", run.Output.Substring(run.Output.IndexOf("> click Quit")));
     }
 
     [Fact]

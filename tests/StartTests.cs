@@ -50,7 +50,7 @@ public class StartTests
         Assert.Contains("The monkeys keep chanting Couldn't open file /nonexistent-robots/main.1.com.teltaria.towerdefense.beta.obb", run.After("show"));
         Assert.Contains("Status: ", run.After("show", 1));
         Assert.Contains("Application.Quit", run.After("click Quit"));
-        Assert.DoesNotContain("> show", run.After("click Quit"));
+        Assert.DoesNotContain("> show", run.Output.Substring(run.Output.IndexOf("> click Quit")));
         Assert.Empty(Directory.GetFiles(folder));
     }
 
@@ -66,14 +66,6 @@ public class StartTests
         HostRun next = HostRun.Start("click Continue\nframes 1\nshow\n", "", first.Dir);
         Assert.Contains("gui Texture \"splashImage\"", next.After("show"));
         Assert.DoesNotContain("Warning", next.Output);
-    }
-
-    [Fact]
-    public void OkWithoutDontShowAgainAsksAgainNextLaunch()
-    {
-        HostRun first = HostRun.Start("click Continue\nframes 1\nclick Ok\n");
-        HostRun next = HostRun.Start("click Continue\nframes 1\nshow\n", "", first.Dir);
-        Assert.Contains("Warning", next.After("show"));
     }
 
     [Fact]

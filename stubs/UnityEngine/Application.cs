@@ -17,7 +17,6 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string loadedLevelName { get; internal set; }
         /// <summary>Set by the host's --offline.</summary>
         public static bool offline;
         /// <summary>True once Quit was called; the host then ends the run.</summary>

@@ -261,14 +261,6 @@ namespace UnityEngine
             if (routine != null) routine.done = true;
         }
 
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine c in Engine.coroutines)
-            {
-                if (c.owner == this) c.done = true;
-            }
-        }
-
         public static void print(object message)
         {
             Debug.Log(message);
@@ -313,14 +305,13 @@ namespace UnityEngine
 
         public void Translate(Vector3 translation, Space relativeTo)
         {
-            position = position + (relativeTo == Space.World ? translation : rotation * translation);
+            position = position + translation;
         }
     }
 
     public enum Space
     {
-        World,
-        Self
+        World
     }
 
     public enum WrapMode
