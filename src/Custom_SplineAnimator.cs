@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Custom_SplineAnimator : MonoBehaviour
 {
-    public static Spline spline;
+    public Spline spline;
     public float offSet, passedTime;
     public float speed = 1.0f;
     public WrapMode wrapMode = WrapMode.Once;

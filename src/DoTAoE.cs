@@ -54,6 +54,18 @@ public class TowerStat
         a.slow = slow.Clone();
         a.dot = dot.Clone();
         a.buff = buff.Clone();
+        a.shootObject = shootObject;
+        a.barrelObject = barrelObject;
+        a.turretObject = turretObject;
+        a.baseObject = baseObject;
+        a.turretBuildAnimationBody = turretBuildAnimationBody;
+        a.turretBuildAnimation = turretBuildAnimation;
+        a.baseBuildAnimationBody = baseBuildAnimationBody;
+        a.baseBuildAnimation = baseBuildAnimation;
+        a.turretFireAnimationBody = turretFireAnimationBody;
+        a.turretFireAnimation = turretFireAnimation;
+        a.baseFireAnimationBody = baseFireAnimationBody;
+        a.baseFireAnimation = baseFireAnimation;
         a.theShootingPoint = theShootingPoint;
         a.theDelayOfTimeBetweenEachShootPoint = theDelayOfTimeBetweenEachShootPoint;
 

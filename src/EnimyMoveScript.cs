@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class EnimyMoveScript : MonoBehaviour {
-	private int howManyStatesAreThere = 9;
+	private int howManyStatesAreThere = 10;
 	private int currentState;
 	public int howManyCollidesTillDead = 1;
 	public float changeStateEveryBlankSeconds;
@@ -144,7 +144,7 @@ public class EnimyMoveScript : MonoBehaviour {
 				frameIncreaserDefault += frameIncreaser;
 				resetPosition = false;
 			}
-			else if (Time.time <= multiFunctionStartTime + timeTillNextMultiFunction2IsActivated) {
+			else if (delaytimerDone && Time.time <= multiFunctionStartTime + timeTillNextMultiFunction2IsActivated) {
 				// This block is to force a hard pause in the current motion
 				// It simply stops the angular momentum
 				if (!haveWeDoneOurOneShotYet) {
@@ -155,7 +155,7 @@ public class EnimyMoveScript : MonoBehaviour {
 					rigidbody.AddRelativeForce (Vector3.forward * (moveSpeed * 2));
 				}
 			}
-			else if (Time.time <= timeTillNextMultiFunction3IsActivated) {
+			else if (delaytimerDone && Time.time <= timeTillNextMultiFunction3IsActivated) {
 				// Same as above block, but this directs a new set of instructions
 				// This block is after the hard finish above
 				if (!haveWeDoneOurOneShotYet2) {
@@ -185,7 +185,7 @@ public class EnimyMoveScript : MonoBehaviour {
 				frameIncreaserDefault += frameIncreaser;
 				resetPosition = false;
 			}
-			else if (Time.time <= multiFunctionStartTime + timeTillNextMultiFunction2IsActivated) {
+			else if (delaytimerDone && Time.time <= multiFunctionStartTime + timeTillNextMultiFunction2IsActivated) {
 				// This block is to force a hard pause in the current motion
 				// It simply stops the angular momentum
 				if (!haveWeDoneOurOneShotYet) {
@@ -196,7 +196,7 @@ public class EnimyMoveScript : MonoBehaviour {
 					rigidbody.AddRelativeForce (Vector3.forward * (moveSpeed * 2));
 				}
 			}
-			else if (Time.time <= timeTillNextMultiFunction3IsActivated) {
+			else if (delaytimerDone && Time.time <= timeTillNextMultiFunction3IsActivated) {
 				// Same as above block, but this directs a new set of instructions
 				// This block is after the hard finish above
 				if (!haveWeDoneOurOneShotYet2) {
@@ -508,6 +508,7 @@ public class EnimyMoveScript : MonoBehaviour {
 					
 					multiFunctionStartTime = Time.time + Random.Range(1f, 2.5f);
 					timeTillNextMultiFunction2IsActivated = Random.Range(1f, 2.5f);
+					doFunction1ForThisLong = Time.time + Random.Range(0.7f, 1.3f);
 					break;
 				
 				case 10:

@@ -515,7 +515,7 @@ public class MainMenuManager : MonoBehaviour
                     //  HOTKEYS
                     else if (hit.collider.name.Contains("AppStat") && TimeDelayForButtonPressingGlitch < Time.time)
                     {
-                        if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
+                        if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
                         {
                             playHapticFeedback();
                             TimeDelayForButtonPressingGlitch = Time.time + amountOfTimeForButtonPressingGlitch;
@@ -526,7 +526,7 @@ public class MainMenuManager : MonoBehaviour
                     }
                     else if (hit.collider.name.Contains("Back") && TimeDelayForButtonPressingGlitch < Time.time)
                     {
-                        if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
+                        if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
                         {
                             playHapticFeedback();
                             TimeDelayForButtonPressingGlitch = Time.time + amountOfTimeForButtonPressingGlitch;
@@ -537,7 +537,7 @@ public class MainMenuManager : MonoBehaviour
                     }
                     else if (hit.collider.name.Contains("TowerStat") && TimeDelayForButtonPressingGlitch < Time.time)
                     {
-                        if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
+                        if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
                         {
                             playHapticFeedback();
                             TimeDelayForButtonPressingGlitch = Time.time + amountOfTimeForButtonPressingGlitch;
@@ -549,7 +549,7 @@ public class MainMenuManager : MonoBehaviour
                     }
                     else if (hit.collider.name.Contains("Enemy Stat") && TimeDelayForButtonPressingGlitch < Time.time)
                     {
-                        if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
+                        if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
                         {
                             playHapticFeedback();
                             TimeDelayForButtonPressingGlitch = Time.time + amountOfTimeForButtonPressingGlitch;
@@ -617,7 +617,7 @@ public class MainMenuManager : MonoBehaviour
                 //  HOTKEYS Replicate code from above for consistency
                 else if (hit.collider.name.Contains("AppStat") && TimeDelayForButtonPressingGlitch < Time.time)
                 {
-                    if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
+                    if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
                     {
                         playHapticFeedback();
                         TimeDelayForButtonPressingGlitch = Time.time + amountOfTimeForButtonPressingGlitch;
@@ -628,7 +628,7 @@ public class MainMenuManager : MonoBehaviour
                 }
                 else if (hit.collider.name.Contains("Back") && TimeDelayForButtonPressingGlitch < Time.time)
                 {
-                    if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
+                    if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
                     {
                         playHapticFeedback();
                         TimeDelayForButtonPressingGlitch = Time.time + amountOfTimeForButtonPressingGlitch;
@@ -639,7 +639,7 @@ public class MainMenuManager : MonoBehaviour
                 }
                 else if (hit.collider.name.Contains("TowerStat") && TimeDelayForButtonPressingGlitch < Time.time)
                 {
-                    if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
+                    if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
                     {
                         playHapticFeedback();
                         TimeDelayForButtonPressingGlitch = Time.time + amountOfTimeForButtonPressingGlitch;
@@ -650,7 +650,7 @@ public class MainMenuManager : MonoBehaviour
                 }
                 else if (hit.collider.name.Contains("Enemy Stat") && TimeDelayForButtonPressingGlitch < Time.time)
                 {
-                    if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" || MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
+                    if (MainMenuUI.whatGUIAreWeShowing() != "stats_towerStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_enemyStats" && MainMenuUI.whatGUIAreWeShowing() != "stats_appStats")
                     {
                         playHapticFeedback();
                         TimeDelayForButtonPressingGlitch = Time.time + amountOfTimeForButtonPressingGlitch;

@@ -381,8 +381,8 @@ public class MainMenuUI : MonoBehaviour
     #endregion
 
     #region exitFunctions
-    void OnApplicationFocus (bool pauseStatus) {
-        if (pauseStatus) {
+    void OnApplicationFocus (bool hasFocus) {
+        if (!hasFocus) {
             if (AppStatsManager.isThereInternet()) {
                 AppStatsManager.setAppRunTime((int)Time.time - runtime);
                 AppStatsManager.sendTheAppStatsData();

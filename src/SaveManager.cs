@@ -22,9 +22,9 @@ public class SaveManager : MonoBehaviour
 		//the map has been saved so this is now equal to 1
 		PlayerPrefs.SetInt(mapName + "_saveStatus", 1);
 		
-		PlayerPrefs.Save();
-		
 		saveTowerPosition(mapName);
+		
+		PlayerPrefs.Save();
 	}
 	
 	public static void LoadSavedGame(string mapName, GameObject[] ourTowersPassed)
@@ -92,6 +92,11 @@ public class SaveManager : MonoBehaviour
 				// build the same string to read it.
 				PlayerPrefs.SetInt(mapName+"-TowersCurrentUpgradeLevel-" + i, tempTowers[i].GetComponent<UnitTower>().GetLevel());				
 			}					
+			else
+			{
+				// An earlier save may have left a built tower's type at this index: the loader skips "Error".
+				PlayerPrefs.SetString(mapName+"_TowerTypeForIndex_" + i, "Error");
+			}
 		}
 		PlayerPrefs.SetInt(mapName+"_totalAmountOfTowersSaved", tempTowers.Length);					
 	}

@@ -238,7 +238,7 @@ public class Tutorial : MonoBehaviour
 		stageFourArrowYPosition = stageThreeArrowYPosition;
 		stageFiveArrowXPosition = stageOneArrowXPosition;
 		stageSixArrowYPosition = screenHeight / 2 + screenHeight / 40;
-		stageSevenArrowXPosition = stageFourArrowYPosition;
+		stageSevenArrowXPosition = screenWidth / 11;
 		stageEightArrowYPosition = screenHeight / 2 + screenHeight / 5 - screenHeight / 35;
 		stageNineArrowYPosition = screenHeight / 2 + screenHeight / 6;
 		stageTenArrowYPosition = stageNineArrowYPosition;

@@ -92,7 +92,7 @@ public class gameLoader : MonoBehaviour
 		}
         else if (guiMode == "error")
         {
-			GUI.Label(new Rect((float)(screenWidth/4/2), (float)(screenHeight/13), (float)(screenWidth/2 + screenWidth/4), (float)screenHeight), "OH NO! The commanding monkey just said there was an error! This isn't good, everyone is panicking. You should double check if you have an internet connection right now. If this continues try uninstalling the app and reinstalling it, or restarting your phone.\n\nThe monkeys keep chanting " + www.error.ToString() + ", not sure why though...");
+			GUI.Label(new Rect((float)(screenWidth/4/2), (float)(screenHeight/13), (float)(screenWidth/2 + screenWidth/4), (float)screenHeight), "OH NO! The commanding monkey just said there was an error! This isn't good, everyone is panicking. You should double check if you have an internet connection right now. If this continues try uninstalling the app and reinstalling it, or restarting your phone.\n\nThe monkeys keep chanting " + (www.error ?? currentStatus) + ", not sure why though...");
 			if (GUI.Button(new Rect((screenWidth/2 - (screenWidth/4))-(screenWidth/25), screenHeight - (screenHeight/4) - (screenHeight/30), screenWidth/4, screenHeight/4), "Refresh"))
             {
 				StartCoroutine(loadLevel ());
@@ -120,18 +120,27 @@ public class gameLoader : MonoBehaviour
 			}
             else
             {
-				currentStatus = "Checking if directory already exists";
-				if (!System.IO.Directory.Exists(expPath))
-                {
-					currentStatus = "Creating directory";
-					System.IO.Directory.CreateDirectory(expPath + "/");
+				try
+				{
+					currentStatus = "Checking if directory already exists";
+					if (!System.IO.Directory.Exists(expPath))
+					{
+						currentStatus = "Creating directory";
+						System.IO.Directory.CreateDirectory(expPath + "/");
+					}
+					
+					currentStatus = "Copying data to phone";
+					byte[] fileBytes = www.bytes;
+					System.IO.File.WriteAllBytes(expPath + "/" + fileName, fileBytes);
+					
+					guiMode = "complete";
 				}
-				
-				currentStatus = "Copying data to phone";
-				byte[] fileBytes = www.bytes;
-				System.IO.File.WriteAllBytes(expPath + "/" + fileName, fileBytes);
-				
-				guiMode = "complete";
+				catch (System.Exception e)
+				{
+					// The storage is full or can't be written: show the error screen with its reason.
+					currentStatus = e.Message;
+					guiMode = "error";
+				}
 			}
 		}
         else

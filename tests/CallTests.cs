@@ -67,7 +67,7 @@ public class CallTests : EngineTest
     }
 
     [Fact]
-    public void AFreeWalkingUnitExplodesOnItsNthTriggerEntry()
+    public void AFreeWalkingUnitExplodesOnItsNthTriggerEntryOrAfterItsLifetime()
     {
         GameObject boom = Engine.Prefab("Boom");
         Collider wall = new GameObject("Wall").AddComponent<Collider>();
@@ -92,6 +92,19 @@ public class CallTests : EngineTest
         Frames(1);
         Assert.False(unit);
         Assert.NotNull(GameObject.Find("Boom(Clone)"));
+
+        // Far from any trigger, a unit goes off after its lifetime (5 s at the least).
+        GameObject lone = new GameObject("Lone");
+        lone.transform.position = new Vector3(0, 0, -50);
+        lone.AddComponent<Rigidbody>();
+        lone.AddComponent<Collider>();
+        EnimyMoveScript timed = lone.AddComponent<EnimyMoveScript>();
+        timed.ExplosionPrefab = boom;
+        timed.timeTillAutoExplode = 5;
+        Frames(295);
+        Assert.True(lone);
+        Frames(10);
+        Assert.False(lone);
     }
 
     [Fact]
@@ -184,6 +197,11 @@ public class CallTests : EngineTest
     public void ASavedGameIsGivenBackWithItsBuiltTowers()
     {
         GameObject[] placed = { Tower("Tower_Cannon", true, 3, new Vector3(1, 0, 2)), Tower("AOE_EMP_Tower", true, 1, new Vector3(4, 0, 5)), Tower("Tower_Machine_Gun", false, 0, new Vector3(7, 0, 8)) };
+        // An earlier save while the machine gun stood built: the unbuilt one must not come back.
+        UnitTower machineGun = placed[2].GetComponent<UnitTower>();
+        machineGun.built = true;
+        SaveManager.SaveGame(new[] { 100, 5, 20 }, "Map1_irac");
+        machineGun.built = false;
         SaveManager.SaveGame(new[] { 500, 12, 18 }, "Map1_irac");
         Assert.Equal(1, SaveManager.GetTheSaveStatus("Map1_irac"));
         foreach (GameObject go in placed) Object.Destroy(go);
@@ -283,9 +301,12 @@ public class CallTests : EngineTest
         stat.slow.SetTimeEnd(4);
         stat.dot = new Dot { damage = 2, duration = 9, interval = 0.7f };
         stat.buff = new BuffStat { buffID = 3, damageBuff = 0.2f, cooldownBuff = 0.3f, rangeBuff = 0.4f, regenHP = 5 };
+        foreach (FieldInfo f in typeof(TowerStat).GetFields().Where(f => typeof(Object).IsAssignableFrom(f.FieldType)))
+        {
+            f.SetValue(stat, f.FieldType == typeof(Transform) ? new GameObject(f.Name).transform : f.FieldType == typeof(Animation) ? new GameObject(f.Name).AddComponent<Animation>() : new AnimationClip());
+        }
         TowerStat copy = stat.Clone();
-        // Clone leaves out the Transform, Animation and AnimationClip fields.
-        foreach (FieldInfo f in typeof(TowerStat).GetFields().Where(f => !typeof(Object).IsAssignableFrom(f.FieldType)))
+        foreach (FieldInfo f in typeof(TowerStat).GetFields())
         {
             object a = f.GetValue(stat), b = f.GetValue(copy);
             if (a is int[] || a is Slow || a is Dot || a is BuffStat)

@@ -18,14 +18,16 @@ public class MapTests
     [Fact]
     public void TheTutorialStagesComeInOrderAndDoneRemovesIt()
     {
-        string next = string.Concat(Enumerable.Repeat("click Next\n", 12));
+        string five = string.Concat(Enumerable.Repeat("click Next\n", 5));
         string seven = string.Concat(Enumerable.Repeat("click Next\n", 7));
-        HostRun run = Map("frames 5\nshow\nframes 10\nshow\n" + next + "show\n" + seven + "show\nclick Done\nobjects\ninspect UI\n");
+        HostRun run = Map("frames 5\nshow\nframes 10\nshow\n" + seven + "show\n" + five + "show\n" + seven + "show\nclick Done\nobjects\ninspect UI\n");
         Assert.Contains("All visible", run.After("show"));
         Assert.NotEqual(Number(run.After("show"), "arrowRight\" \\(([0-9]+)"), Number(run.After("show", 1), "arrowRight\" \\(([0-9]+)"));
-        Assert.Contains("Slide your finger around to pan the camera.", run.After("show", 2));
-        Assert.Contains("This is the spawn button.", run.After("show", 3));
-        Assert.Contains("gui Button \"Done\"", run.After("show", 3));
+        // Stage eight's left arrow moves between a ninth and an eleventh of the screen's width.
+        Assert.InRange(Number(run.After("show", 2), "arrowLeft\" \\(([0-9]+)"), 1280 / 11 - 1, 1280 / 9 + 1);
+        Assert.Contains("Slide your finger around to pan the camera.", run.After("show", 3));
+        Assert.Contains("This is the spawn button.", run.After("show", 4));
+        Assert.Contains("gui Button \"Done\"", run.After("show", 4));
         Assert.DoesNotContain("Tutorial", run.After("objects"));
         Assert.Contains("playingTutorial = False", run.After("inspect"));
         Assert.Equal(20, Regex.Matches(run.Output.Substring(run.Output.IndexOf("> frames 5")), "TouchSense: playBuiltinEffect\\(24\\)").Count);
@@ -46,7 +48,7 @@ public class MapTests
     [Fact]
     public void TheSceneBehavioursMoveAndDrawTheirGizmos()
     {
-        HostRun run = Map("objects\nwait 2\nobjects\ninspect Halo\nwait 6\ninspect Halo\ngizmos\nwait 12.5\nobjects\n");
+        HostRun run = Map("objects\nwait 2\nobjects\ninspect Halo\nwait 6\ninspect Halo\ngizmos\nwait 11\nobjects\n");
         string start = run.After("objects"), later = run.After("objects", 1);
         Assert.Contains("CriticalHit (0.00, 1.00, -2.00)", start);
         Assert.DoesNotContain("CriticalHit", later);

@@ -209,7 +209,7 @@ public class MenuTests
     public void TheStatisticsComeFromTheServerAndRefreshSendsTheCounts()
     {
         HostRun run = WithStatsServer("click Stats\nwait 4\nclick AppStat\nframes 1\nshow\nframes 3\nshow\nclick Refresh\nframes 1\nshow\nframes 3\nshow\n"
-            + "focus true\nframes 3\nclick closeButton\nwait 4\nclick Back\nwait 4\nclick Play\nwait 9\nclick Play\nframes 30\n", out string log);
+            + "focus false\nframes 3\nclick closeButton\nwait 4\nclick Back\nwait 4\nclick Play\nwait 9\nclick Play\nframes 30\n", out string log);
         Assert.Equal(3, Regex.Matches(log, "GET /\\?appRunTime=[0-9]+&mapsPlayed=[01]&").Count);
         Assert.Contains("Total points: Loading...", run.After("show"));
         Assert.Contains("Shop upgrades bought: 0", run.After("show", 1));
@@ -221,7 +221,7 @@ public class MenuTests
     [Fact]
     public void TwoSendsBeforeAnAnswerAddTheCountsOnce()
     {
-        HostRun run = WithStatsServer("focus true\nfocus true\nframes 3\nclick Stats\nwait 4\nclick AppStat\nframes 3\nshow\n", out string log);
+        HostRun run = WithStatsServer("focus false\nfocus false\nframes 3\nclick Stats\nwait 4\nclick AppStat\nframes 3\nshow\n", out string log);
         string total = Regex.Match(run.After("show"), "App run time: ([0-9]+)\"").Groups[1].Value;
         Assert.NotEqual("0", total);
         Assert.Equal(new[] { "0", total }, Regex.Matches(log, "appRunTime=([0-9]+)&").Select(m => m.Groups[1].Value).OrderBy(v => v, StringComparer.Ordinal));

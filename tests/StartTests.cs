@@ -39,6 +39,14 @@ public class StartTests
         Assert.Contains("% done downloading", run.After("show"));
         Assert.Contains("all robots have been sucessfully transfered", run.After("show", 1));
         Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(folder, "main.1.com.teltaria.towerdefense.beta.obb")));
+
+        // A file stands where the expansion folder should be: the write fails and the error screen says why.
+        string blocked = Path.Combine(source, "blocked");
+        File.WriteAllText(blocked, "");
+        HostRun failed = HostRun.Start("click Let's download those robots!\nframes 5\nshow\n", "", null,
+            "--android", "--obb-dir", blocked, "--obb-url", "file://" + source + "/");
+        Assert.Matches("OH NO!.*The monkeys keep chanting .*" + Regex.Escape(blocked), failed.After("show"));
+        Assert.Contains("gui Button \"Refresh\"", failed.After("show"));
     }
 
     [Fact]
