@@ -22,7 +22,7 @@ public class gameLoader : MonoBehaviour
 	
 	void Start()
     {
-        Screen.sleepTimeout = -1; //no screen timeout when game running
+        Screen.sleepTimeout = SleepTimeout.NeverSleep; //no screen timeout when game running
         url = url + "main." + bundleVersion + "." + package + ".obb";
 
         screenWidth = Screen.width;
@@ -45,8 +45,8 @@ public class gameLoader : MonoBehaviour
         {
 			if (!GooglePlayDownloader.RunningOnAndroid())
             {
-				GUI.Label(new Rect((float)(screenWidth/100), (float)(screenHeight/70), (float)(screenWidth - screenWidth/13), (float)(screenHeight/6)), "    This app is only available to android devices, how the heck are you able to see this message? Hurry monkeys fix this problem!");
-                if (GUI.Button(new Rect((float)(screenWidth / 2 - (screenWidth / 7) / 2), (float)(screenHeight / 4), (float)(screenWidth / 7), (float)(screenHeight / 7)), "Continue")) Application.LoadLevel(nextScene);
+				GUI.Label(new Rect(screenWidth/100, screenHeight/70, screenWidth - screenWidth/13, screenHeight/6), "    This app is only available to android devices, how the heck are you able to see this message? Hurry monkeys fix this problem!");
+                if (GUI.Button(new Rect(screenWidth / 2 - (screenWidth / 7) / 2, screenHeight / 4, screenWidth / 7, screenHeight / 7), "Continue")) Application.LoadLevel(nextScene);
 			}
             else
             {
@@ -54,14 +54,14 @@ public class gameLoader : MonoBehaviour
 			
 				if (expPath == null)
                 {
-					GUI.Label(new Rect((float)(screenWidth/4/2), (float)(screenHeight/20), (float)(screenWidth - screenWidth/4), (float)(screenHeight/2)), "    Weird, your storage device isn't available so the monkeys within this app can't download the additional content, so you can't play. Hmm. Try uninstalling then reinstalling this app/reboot your phone/email support@studio.example");
+					GUI.Label(new Rect(screenWidth/4/2, screenHeight/20, screenWidth - screenWidth/4, screenHeight/2), "    Weird, your storage device isn't available so the monkeys within this app can't download the additional content, so you can't play. Hmm. Try uninstalling then reinstalling this app/reboot your phone/email support@studio.example");
 				}
                 else
                 {
 					string mainPath = GooglePlayDownloader.GetMainOBBPath(expPath);
 					if (mainPath == null)
                     {
-						GUI.Label(new Rect((float)(screenWidth/4/2), (float)(screenHeight/13), (float)(screenWidth/2 + screenWidth/4), (float)(screenHeight/2)), "    Unfortunately this game is missing a bunch of little magic robots, so we'll need to have our specially trainned monkeys within this app download those robots. This will be a lot of data so it's recommanded to use a WIFI connection.");
+						GUI.Label(new Rect(screenWidth/4/2, screenHeight/13, screenWidth/2 + screenWidth/4, screenHeight/2), "    Unfortunately this game is missing a bunch of little magic robots, so we'll need to have our specially trainned monkeys within this app download those robots. This will be a lot of data so it's recommanded to use a WIFI connection.");
 					
 						if (GUI.Button(new Rect(screenWidth/2 - ((screenWidth/3 + screenWidth/6)/2), screenHeight/2, screenWidth/3 + screenWidth/6, screenHeight/5), "Let's download those robots!"))
                         {
@@ -81,18 +81,18 @@ public class gameLoader : MonoBehaviour
 		}
         else if (guiMode == "downloading")
         {
-			GUI.Label(new Rect((float)(screenWidth/30), (float)(screenHeight/30), (float)(screenWidth/2 + screenWidth/3), (float)(screenHeight/5)), "Status: " + currentStatus + "\n\n" + (www != null ? www.progress*100 : 0f).ToString("F2") + "% done downloading");
+			GUI.Label(new Rect(screenWidth/30, screenHeight/30, screenWidth/2 + screenWidth/3, screenHeight/5), "Status: " + currentStatus + "\n\n" + (www != null ? www.progress*100 : 0f).ToString("F2") + "% done downloading");
 			
 			if (GUI.Button(new Rect(screenWidth/2 - (screenWidth/4)/2, screenHeight/2, screenWidth/4, screenHeight/4), "Quit")) Application.Quit();
 		}
         else if (guiMode == "complete")
         {
-			GUI.Label(new Rect((float)(screenWidth/4/2), (float)(screenHeight/13), (float)(screenWidth/2 + screenWidth/4), (float)(screenHeight/2)), "I just got the latest news from our commanding monkey, he said all robots have been sucessfully transfered to your device!\nBUT our monkeys don't know how to restart this app, so you'll have to do it. You'll need to quit and reopen this app.");
+			GUI.Label(new Rect(screenWidth/4/2, screenHeight/13, screenWidth/2 + screenWidth/4, screenHeight/2), "I just got the latest news from our commanding monkey, he said all robots have been sucessfully transfered to your device!\nBUT our monkeys don't know how to restart this app, so you'll have to do it. You'll need to quit and reopen this app.");
 			if (GUI.Button(new Rect(screenWidth/2 - (screenWidth/4)/2, screenHeight/2, screenWidth/4, screenHeight/4), "Quit"))Application.Quit();
 		}
         else if (guiMode == "error")
         {
-			GUI.Label(new Rect((float)(screenWidth/4/2), (float)(screenHeight/13), (float)(screenWidth/2 + screenWidth/4), (float)screenHeight), "OH NO! The commanding monkey just said there was an error! This isn't good, everyone is panicking. You should double check if you have an internet connection right now. If this continues try uninstalling the app and reinstalling it, or restarting your phone.\n\nThe monkeys keep chanting " + (www.error ?? currentStatus) + ", not sure why though...");
+			GUI.Label(new Rect(screenWidth/4/2, screenHeight/13, screenWidth/2 + screenWidth/4, screenHeight), "OH NO! The commanding monkey just said there was an error! This isn't good, everyone is panicking. You should double check if you have an internet connection right now. If this continues try uninstalling the app and reinstalling it, or restarting your phone.\n\nThe monkeys keep chanting " + (www.error ?? currentStatus) + ", not sure why though...");
 			if (GUI.Button(new Rect((screenWidth/2 - (screenWidth/4))-(screenWidth/25), screenHeight - (screenHeight/4) - (screenHeight/30), screenWidth/4, screenHeight/4), "Refresh"))
             {
 				StartCoroutine(loadLevel ());
