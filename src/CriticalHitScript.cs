@@ -5,7 +5,6 @@
 using UnityEngine;
 
 public class CriticalHitScript : MonoBehaviour {
-	Transform thisGameobject;
 	public float floatYSpeed = 0.7f;
 	public float floatXSpeed = 0.7f;
 	public float floatZSpeed = 0.7f;
@@ -22,7 +21,6 @@ public class CriticalHitScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		thisGameobject = transform;
-		transform.position = new Vector3(thisGameobject.position.x + floatXSpeed * Time.deltaTime, thisGameobject.position.y + floatYSpeed * Time.deltaTime, thisGameobject.position.z + floatZSpeed * Time.deltaTime);
+		transform.position = new Vector3(transform.position.x + floatXSpeed * Time.deltaTime, transform.position.y + floatYSpeed * Time.deltaTime, transform.position.z + floatZSpeed * Time.deltaTime);
 	}
 }
