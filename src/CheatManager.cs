@@ -119,9 +119,9 @@ public class CheatManager : MonoBehaviour {
 
 
 	public static bool doWeKnowAboutMinitureMode() {
-		int tempAdsKnowChecker = PlayerPrefs.GetInt("doWeKnowAboutMinitureMode", 2);
+		int tempMinitureKnowChecker = PlayerPrefs.GetInt("doWeKnowAboutMinitureMode", 2);
 
-		if (tempAdsKnowChecker == 1) {
+		if (tempMinitureKnowChecker == 1) {
 			return true;
 		}
 
@@ -129,9 +129,9 @@ public class CheatManager : MonoBehaviour {
 	}
 
 	public static bool isMinitureModeOn() {
-		int tempAdsOnChecker = PlayerPrefs.GetInt("minitureMode", 2);
+		int tempMinitureOnChecker = PlayerPrefs.GetInt("minitureMode", 2);
 		
-		if (tempAdsOnChecker == 1) {
+		if (tempMinitureOnChecker == 1) {
 			return true;
 		}
 		
