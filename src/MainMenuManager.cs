@@ -394,7 +394,7 @@ public class MainMenuManager : MonoBehaviour
 
     void Awake()
     {
-        if (GameObject.Find(TheLoadingScreenPrefab.name.ToString()) != null || GameObject.Find(TheLoadingScreenPrefab.name.ToString() + "(Clone)") != null)
+        if (GameObject.Find(TheLoadingScreenPrefab.name) != null || GameObject.Find(TheLoadingScreenPrefab.name + "(Clone)") != null)
         {
             TheLoadingScreen.StopLoading();
         }
@@ -404,7 +404,7 @@ public class MainMenuManager : MonoBehaviour
         }
 
 
-        if (GameObject.Find(vibrationManagerPrefab.name.ToString()) != null || GameObject.Find(vibrationManagerPrefab.name.ToString() + "(Clone)") != null)
+        if (GameObject.Find(vibrationManagerPrefab.name) != null || GameObject.Find(vibrationManagerPrefab.name + "(Clone)") != null)
         {
         }
         else
@@ -412,7 +412,7 @@ public class MainMenuManager : MonoBehaviour
             Instantiate(vibrationManagerPrefab);
         }
 
-        if (GameObject.Find(theAppStatsPrefab.name.ToString()) != null || GameObject.Find(theAppStatsPrefab.name.ToString() + "(Clone)") != null)
+        if (GameObject.Find(theAppStatsPrefab.name) != null || GameObject.Find(theAppStatsPrefab.name + "(Clone)") != null)
         {
         }
         else
@@ -422,7 +422,7 @@ public class MainMenuManager : MonoBehaviour
 
         if (PlayerPrefs.GetInt("showFPS", 1) == 1)
         {
-            if (GameObject.Find(theFramesPerSecondPrefab.name.ToString()) != null || GameObject.Find(theFramesPerSecondPrefab.name.ToString() + "(Clone)") != null)
+            if (GameObject.Find(theFramesPerSecondPrefab.name) != null || GameObject.Find(theFramesPerSecondPrefab.name + "(Clone)") != null)
             {
             }
             else
@@ -430,7 +430,7 @@ public class MainMenuManager : MonoBehaviour
                 Instantiate(theFramesPerSecondPrefab);
             }
         }
-        if (GameObject.Find(theAudioManagerPrefab.name.ToString()) != null || GameObject.Find(theAudioManagerPrefab.name.ToString() + "(Clone)") != null)
+        if (GameObject.Find(theAudioManagerPrefab.name) != null || GameObject.Find(theAudioManagerPrefab.name + "(Clone)") != null)
         {
         }
         else

@@ -1216,7 +1216,7 @@ public class MainMenuUI : MonoBehaviour
             Rect labelThirteen = new Rect(labelEight.x, labelFive.y + screenHeight / 14, labelOne.width, labelOne.height);
 
 
-            if (appStatsInformation[12].ToString().Contains("oadi") || appStatsInformation[12].ToString().Contains("inter") || appStatsInformation[12].ToString().Contains("rror")) {
+            if (appStatsInformation[12].Contains("oadi") || appStatsInformation[12].Contains("inter") || appStatsInformation[12].Contains("rror")) {
                 GUI.Label(new Rect(labelOne), "Total points: " + appStatsInformation[0]);
                 GUI.Label(new Rect(labelTwo), "App run time: " + appStatsInformation[1]);
                 GUI.Label(new Rect(labelThree), "Lifes lost: " + appStatsInformation[2]);
@@ -1364,25 +1364,25 @@ public class MainMenuUI : MonoBehaviour
 
         //HIGH GAME DETAIL
         if (showHighDetailConvertIntToBool) {
-            if(GameObject.Find(HighDetailPrefab.name.ToString() + "(Clone)") == null) {
+            if(GameObject.Find(HighDetailPrefab.name + "(Clone)") == null) {
                 Instantiate(HighDetailPrefab);
             }
         }
         else {
-            if (GameObject.Find(HighDetailPrefab.name.ToString() + "(Clone)") != null) {
-                Destroy(GameObject.Find(HighDetailPrefab.name.ToString() + "(Clone)"));
+            if (GameObject.Find(HighDetailPrefab.name + "(Clone)") != null) {
+                Destroy(GameObject.Find(HighDetailPrefab.name + "(Clone)"));
             }
         }
 
         //SHOW FPS
         if (showTheFPSConvertIntToBool) {
-            if (GameObject.Find(theFPSPrefab.name.ToString() + "(Clone)") == null) {
+            if (GameObject.Find(theFPSPrefab.name + "(Clone)") == null) {
                 Instantiate(theFPSPrefab);
             }
         }
         else {
-            if (GameObject.Find(theFPSPrefab.name.ToString() + "(Clone)") != null) {
-                Destroy(GameObject.Find(theFPSPrefab.name.ToString() + "(Clone)"));
+            if (GameObject.Find(theFPSPrefab.name + "(Clone)") != null) {
+                Destroy(GameObject.Find(theFPSPrefab.name + "(Clone)"));
             }
         }
 
@@ -1517,7 +1517,7 @@ public class MainMenuUI : MonoBehaviour
         }
         //instantiate the object that does high game detail
         if (showHighDetailConvertIntToBool) {
-            if (GameObject.Find(HighDetailPrefab.name.ToString() + "(Clone)") == null) {
+            if (GameObject.Find(HighDetailPrefab.name + "(Clone)") == null) {
                 Instantiate(HighDetailPrefab);
             }
         }

@@ -29,7 +29,7 @@ public class TimerScript : MonoBehaviour
 		screenWidth = Screen.width;
 		screenHeight = Screen.height;
 		//check to see if the loading screen prefab already exists
-		if(GameObject.Find(TheLoadingScreenPrefab.name.ToString()) != null || GameObject.Find(TheLoadingScreenPrefab.name.ToString() + "(Clone)") != null)
+		if(GameObject.Find(TheLoadingScreenPrefab.name) != null || GameObject.Find(TheLoadingScreenPrefab.name + "(Clone)") != null)
 		{
 			//nothing because it already exists
 		}
