@@ -1217,34 +1217,34 @@ public class MainMenuUI : MonoBehaviour
 
 
             if (appStatsInformation[12].Contains("oadi") || appStatsInformation[12].Contains("inter") || appStatsInformation[12].Contains("rror")) {
-                GUI.Label(new Rect(labelOne), "Total points: " + appStatsInformation[0]);
-                GUI.Label(new Rect(labelTwo), "App run time: " + appStatsInformation[1]);
-                GUI.Label(new Rect(labelThree), "Lifes lost: " + appStatsInformation[2]);
-                GUI.Label(new Rect(labelFour), "Number of maps played: " + appStatsInformation[3]);
-                GUI.Label(new Rect(labelSeven), "Number of maps unlocked: " + appStatsInformation[4]);
-                GUI.Label(new Rect(labelFive), "Waves played: " + appStatsInformation[5]);
-                GUI.Label(new Rect(labelSix), "Money gained: " + appStatsInformation[6]);
-                GUI.Label(new Rect(labelEight), "Money spent: " + appStatsInformation[7]);
-                GUI.Label(new Rect(labelNine), "Coins gained: " + appStatsInformation[8]);
-                GUI.Label(new Rect(labelTen), "Coins spent: " + appStatsInformation[9]);
-                GUI.Label(new Rect(labelEleven), "Enemys killed: " + appStatsInformation[10]);
-                GUI.Label(new Rect(labelTwelve), "Towers built: " + appStatsInformation[11]);
-                GUI.Label(new Rect(labelThirteen), "Shop upgrades bought: " + appStatsInformation[12]);
+                GUI.Label(labelOne, "Total points: " + appStatsInformation[0]);
+                GUI.Label(labelTwo, "App run time: " + appStatsInformation[1]);
+                GUI.Label(labelThree, "Lifes lost: " + appStatsInformation[2]);
+                GUI.Label(labelFour, "Number of maps played: " + appStatsInformation[3]);
+                GUI.Label(labelSeven, "Number of maps unlocked: " + appStatsInformation[4]);
+                GUI.Label(labelFive, "Waves played: " + appStatsInformation[5]);
+                GUI.Label(labelSix, "Money gained: " + appStatsInformation[6]);
+                GUI.Label(labelEight, "Money spent: " + appStatsInformation[7]);
+                GUI.Label(labelNine, "Coins gained: " + appStatsInformation[8]);
+                GUI.Label(labelTen, "Coins spent: " + appStatsInformation[9]);
+                GUI.Label(labelEleven, "Enemys killed: " + appStatsInformation[10]);
+                GUI.Label(labelTwelve, "Towers built: " + appStatsInformation[11]);
+                GUI.Label(labelThirteen, "Shop upgrades bought: " + appStatsInformation[12]);
             }
             else {
-                GUI.Label(new Rect(labelOne), "Total points: " + int.Parse(appStatsInformation[0]).ToString("n0"));
-                GUI.Label(new Rect(labelTwo), "App run time: " + appStatsInformation[1]);
-                GUI.Label(new Rect(labelThree), "Lifes lost: " + int.Parse(appStatsInformation[2]).ToString("n0"));
-                GUI.Label(new Rect(labelFour), "Number of maps played: " + int.Parse(appStatsInformation[3]).ToString("n0"));
-                GUI.Label(new Rect(labelSeven), "Number of maps unlocked: " + int.Parse(appStatsInformation[4]).ToString("n0"));
-                GUI.Label(new Rect(labelFive), "Waves played: " + int.Parse(appStatsInformation[5]).ToString("n0"));
-                GUI.Label(new Rect(labelSix), "Money gained: " + int.Parse(appStatsInformation[6]).ToString("n0"));
-                GUI.Label(new Rect(labelEight), "Money spent: " + int.Parse(appStatsInformation[7]).ToString("n0"));
-                GUI.Label(new Rect(labelNine), "Coins gained: " + int.Parse(appStatsInformation[8]).ToString("n0"));
-                GUI.Label(new Rect(labelTen), "Coins spent: " + int.Parse(appStatsInformation[9]).ToString("n0"));
-                GUI.Label(new Rect(labelEleven), "Enemys killed: " + int.Parse(appStatsInformation[10]).ToString("n0"));
-                GUI.Label(new Rect(labelTwelve), "Towers built: " + int.Parse(appStatsInformation[11]).ToString("n0"));
-                GUI.Label(new Rect(labelThirteen), "Shop upgrades bought: " + int.Parse(appStatsInformation[12]).ToString("n0"));
+                GUI.Label(labelOne, "Total points: " + int.Parse(appStatsInformation[0]).ToString("n0"));
+                GUI.Label(labelTwo, "App run time: " + appStatsInformation[1]);
+                GUI.Label(labelThree, "Lifes lost: " + int.Parse(appStatsInformation[2]).ToString("n0"));
+                GUI.Label(labelFour, "Number of maps played: " + int.Parse(appStatsInformation[3]).ToString("n0"));
+                GUI.Label(labelSeven, "Number of maps unlocked: " + int.Parse(appStatsInformation[4]).ToString("n0"));
+                GUI.Label(labelFive, "Waves played: " + int.Parse(appStatsInformation[5]).ToString("n0"));
+                GUI.Label(labelSix, "Money gained: " + int.Parse(appStatsInformation[6]).ToString("n0"));
+                GUI.Label(labelEight, "Money spent: " + int.Parse(appStatsInformation[7]).ToString("n0"));
+                GUI.Label(labelNine, "Coins gained: " + int.Parse(appStatsInformation[8]).ToString("n0"));
+                GUI.Label(labelTen, "Coins spent: " + int.Parse(appStatsInformation[9]).ToString("n0"));
+                GUI.Label(labelEleven, "Enemys killed: " + int.Parse(appStatsInformation[10]).ToString("n0"));
+                GUI.Label(labelTwelve, "Towers built: " + int.Parse(appStatsInformation[11]).ToString("n0"));
+                GUI.Label(labelThirteen, "Shop upgrades bought: " + int.Parse(appStatsInformation[12]).ToString("n0"));
             }
             
 
