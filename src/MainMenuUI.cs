@@ -41,10 +41,10 @@ public class MainMenuUI : MonoBehaviour
 	public int totalLevels=0;
 	private float soundEffectsVolume;
 	private int soundEffectsMuted;
-	private bool soundEffectsMutedConvertBooltoInt;
+	private bool soundEffectsMutedConvertIntToBool;
 	private float musicVolume;
 	private int musicVolumeMuted;
-	private bool musicVolumeConvertBoolToIn;
+	private bool musicVolumeMutedConvertIntToBool;
     private int showHighDetail;
     private bool showHighDetailConvertIntToBool;
     private bool shouldWeRetreaveAppStats = true;
@@ -813,8 +813,8 @@ public class MainMenuUI : MonoBehaviour
                 GUI.Label(new Rect(fovLabelPositionerX, fovLabelPositionerY, screenWidth / 3, screenHeight / 5), "Menu Camera Pan Speed");
 
 
-                soundEffectsMutedConvertBooltoInt = GUI.Toggle(new Rect(toggle1PositionerX, slider1PositionerY, screenWidth / 10, screenHeight / 11), soundEffectsMutedConvertBooltoInt, "Mute");
-                musicVolumeConvertBoolToIn = GUI.Toggle(new Rect(toggle1PositionerX, slider2PositionerY, screenWidth / 10, screenHeight / 11), musicVolumeConvertBoolToIn, "Mute");
+                soundEffectsMutedConvertIntToBool = GUI.Toggle(new Rect(toggle1PositionerX, slider1PositionerY, screenWidth / 10, screenHeight / 11), soundEffectsMutedConvertIntToBool, "Mute");
+                musicVolumeMutedConvertIntToBool = GUI.Toggle(new Rect(toggle1PositionerX, slider2PositionerY, screenWidth / 10, screenHeight / 11), musicVolumeMutedConvertIntToBool, "Mute");
 
                 showHighDetailConvertIntToBool = GUI.Toggle(new Rect(labelSlider1PositionerX, toggle1PositionerY, screenWidth / 10, screenHeight / 14), showHighDetailConvertIntToBool, "High Detail");
                 playVibrationsConvertedIntToBool = GUI.Toggle(new Rect(labelSlider1PositionerX, toggle2PositionerY, screenWidth / 10, screenHeight / 14), playVibrationsConvertedIntToBool, "Play Vibrations");
@@ -1354,10 +1354,10 @@ public class MainMenuUI : MonoBehaviour
 	private void SetThePlayerPrefs ()
 	{
         //SOUND EFFECTS
-        AudioManager.PlaySoundEffects(soundEffectsMutedConvertBooltoInt);
+        AudioManager.PlaySoundEffects(soundEffectsMutedConvertIntToBool);
         AudioManager.SetSFXVolume (soundEffectsVolume);
 		AudioManager.SetMusicVolume (musicVolume);
-		AudioManager.PlayingMusic (musicVolumeConvertBoolToIn);
+		AudioManager.PlayingMusic (musicVolumeMutedConvertIntToBool);
 
         //VIBRATIONS
         VibrationManager.setVibrations(playVibrationsConvertedIntToBool);
@@ -1407,9 +1407,9 @@ public class MainMenuUI : MonoBehaviour
 	{
 		PlayerPrefs.SetFloat("currentSoundEffectsVolume", soundEffectsVolume);
 		if (soundEffectsVolume == 0) {
-			soundEffectsMutedConvertBooltoInt = true;
+			soundEffectsMutedConvertIntToBool = true;
 		}
-		if (soundEffectsMutedConvertBooltoInt == true) {
+		if (soundEffectsMutedConvertIntToBool == true) {
 			PlayerPrefs.SetInt ("doIPlaySoundEffects", 1);
 		} else {
 			PlayerPrefs.SetInt ("doIPlaySoundEffects", 0);
@@ -1418,10 +1418,10 @@ public class MainMenuUI : MonoBehaviour
 
 		PlayerPrefs.SetFloat ("currentMusicVolume", musicVolume); //on off when the value is 0
 		if (musicVolume == 0) {
-			musicVolumeConvertBoolToIn = true;
+			musicVolumeMutedConvertIntToBool = true;
 
 		}
-		if (musicVolumeConvertBoolToIn == true) {
+		if (musicVolumeMutedConvertIntToBool == true) {
 			PlayerPrefs.SetInt ("doIPlayMusic", 1);
 		} else {
 			PlayerPrefs.SetInt ("doIPlayMusic", 0);
@@ -1479,15 +1479,15 @@ public class MainMenuUI : MonoBehaviour
 
         if (soundEffectsVolume == 0)
         {
-            soundEffectsMutedConvertBooltoInt = true;
+            soundEffectsMutedConvertIntToBool = true;
         }
         else if (soundEffectsMuted == 1)
         {
-            soundEffectsMutedConvertBooltoInt = true;
+            soundEffectsMutedConvertIntToBool = true;
         }
         else
         {
-            soundEffectsMutedConvertBooltoInt = false;
+            soundEffectsMutedConvertIntToBool = false;
         }
         musicVolume = PlayerPrefsManager.getMusicVolume();
 
@@ -1497,16 +1497,16 @@ public class MainMenuUI : MonoBehaviour
         musicVolumeMuted = PlayerPrefsManager.doWePlayMusic();
         if (musicVolume == 0)
         {
-            musicVolumeConvertBoolToIn = true;
+            musicVolumeMutedConvertIntToBool = true;
 
         }
         else if (musicVolumeMuted == 1)
         {
-            musicVolumeConvertBoolToIn = true;
+            musicVolumeMutedConvertIntToBool = true;
         }
         else
         {
-            musicVolumeConvertBoolToIn = false;
+            musicVolumeMutedConvertIntToBool = false;
         }
         showHighDetail = PlayerPrefs.GetInt("highDetailOn", 1);
         if (showHighDetail == 1){
